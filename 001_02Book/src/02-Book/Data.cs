@@ -8,7 +8,7 @@ namespace _02_Book
         {
             get
             {
-                return File.ReadAllLines(@"..\..\DeBelloGallico_LiberI.txt");
+                return File.ReadAllLines(@"../../DeBelloGallico_LiberI.txt");
             }
         }
     }

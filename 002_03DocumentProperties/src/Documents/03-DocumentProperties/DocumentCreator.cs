@@ -1,4 +1,5 @@
 using System.Linq;
+using _02_Book;
 using DocumentFormat.OpenXml;
 using System.IO;
 using DocumentFormat.OpenXml.Packaging;

@@ -62,7 +62,7 @@ namespace _01_Basic
             p.ParagraphProperties.Justification.Val =
                 JustificationValues.Center;
             p.ParagraphProperties.Indentation = new Indentation();
-            p.ParagraphProperties.Indentation.FirstLine = 12;
+            p.ParagraphProperties.Indentation.FirstLine = "12";
 
             Run r = new Run(new Text("Welcome to TechDays/WPC 2009"));
             p.Append(r);

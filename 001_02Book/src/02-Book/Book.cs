@@ -32,7 +32,7 @@ namespace _02_Book
 				using (BinaryWriter writer =
 										new BinaryWriter(imgPartIdCaesar.GetStream()))
 				{
-					writer.Write(System.IO.File.ReadAllBytes(@"..\..\asterix-caesar_.jpg"));
+					writer.Write(System.IO.File.ReadAllBytes(@"../../asterix-caesar_.jpg"));
 					writer.Flush();
 				};
 
@@ -43,7 +43,7 @@ namespace _02_Book
 				Paragraph ImageParagraph = new Paragraph(
 										  new ParagraphProperties(
 											  new Justification() { Val = JustificationValues.Right }),
-										  GetDrawing(relationShipIdImageCaesar)
+										  new Run(GetDrawing(relationShipIdImageCaesar))
 											  ); // Here directly we are adding image details inside paragraph	 
 
 				bod.Append(ImageParagraph);
@@ -78,9 +78,9 @@ namespace _02_Book
 						new NextParagraphStyle() { Val = "ParaFancy" },
 						new PrimaryStyle(),
 						new StyleParagraphProperties(
-							new Indentation() { FirstLine = (UInt32Value)220U },
+							new Indentation() { FirstLine = "220" },
 							new Justification() { Val = JustificationValues.Both },
-							new SpacingBetweenLines() { After = (UInt32Value)300U, Line = (Int32Value)240, LineRule = LineSpacingRuleValues.Auto },
+							new SpacingBetweenLines() { After = "300", Line = "240", LineRule = LineSpacingRuleValues.Auto },
 							new WidowControl()
 						)
 					) { Type = StyleValues.Paragraph, StyleId = "ParaFancy" },
@@ -104,15 +104,15 @@ namespace _02_Book
 								4U
 							}
 							),
-							new SpacingBetweenLines() { After = (UInt32Value)300U, Line = (Int32Value)240, LineRule = LineSpacingRuleValues.Auto },
+							new SpacingBetweenLines() { After = "300", Line = "240", LineRule = LineSpacingRuleValues.Auto },
 							new ContextualSpacing()
 							),
 						new StyleRunProperties(
 							new Color() { Val = "17365D" },
 							new Spacing() { Val = 5 },
 							new Kern() { Val = (UInt32Value)28U },
-							new FontSize() { Val = (UInt32Value)52U },
-							new FontSizeComplexScript() { Val = (UInt32Value)52U }
+							new FontSize() { Val = "52" },
+							new FontSizeComplexScript() { Val = "52" }
 					)
 
 				) { Type = StyleValues.Paragraph, StyleId = "Title" }
@@ -159,7 +159,7 @@ namespace _02_Book
 				p.Append(
 							   new Run(
 								new RunProperties(
-								new Bold(), new FontSize() { Val = (UInt32Value)32U }
+								new Bold(), new FontSize() { Val = "32" }
 									
 								   ),
 								new Text(initialChar)
