@@ -110,7 +110,7 @@ namespace _02_Book
 						new StyleRunProperties(
 							new Color() { Val = "17365D" },
 							new Spacing() { Val = 5 },
-							new Kern() { Val = (UInt32Value)28U },
+							new Kern() { Val = 28U },
 							new FontSize() { Val = "52" },
 							new FontSizeComplexScript() { Val = "52" }
 					)
@@ -199,7 +199,7 @@ namespace _02_Book
 
 								new DW.DocProperties()
 								{
-									Id = (UInt32Value)2U,
+									Id = 2U,
 									Name = "Julius Caesar",
 									Description = "Julius Caesar"
 								},
@@ -214,7 +214,7 @@ namespace _02_Book
 												   new PIC.NonVisualPictureProperties(
 													   new PIC.NonVisualDrawingProperties()
 													   {
-														   Id = (UInt32Value)0U,
+														   Id = 0U,
 														   Name = "asterix-caesar_.jpg"
 													   },
 													  new PIC.NonVisualPictureDrawingProperties()
@@ -276,10 +276,10 @@ namespace _02_Book
 								  )
 						)
 						{
-							DistanceFromTop = (UInt32Value)0U,
-							DistanceFromBottom = (UInt32Value)0U,
-							DistanceFromLeft = (UInt32Value)0U,
-							DistanceFromRight = (UInt32Value)0U
+							DistanceFromTop = 0U,
+							DistanceFromBottom = 0U,
+							DistanceFromLeft = 0U,
+							DistanceFromRight = 0U
 						}
 					);
 
