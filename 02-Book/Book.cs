@@ -26,11 +26,11 @@ namespace _02_Book
 
 
 				// Create and add a default image part , set the image file name.  
-				ImagePart imgPartIdCaesar = main.AddImagePart(ImagePartType.Jpeg);
-				string relationShipIdImageCaesar = main.GetIdOfPart(imgPartIdCaesar);
+				ImagePart imgPartCaesar = main.AddImagePart(ImagePartType.Jpeg);
+				string relationShipIdImageCaesar = main.GetIdOfPart(imgPartCaesar);
 
 				using (BinaryWriter writer =
-										new BinaryWriter(imgPartIdCaesar.GetStream()))
+										new BinaryWriter(imgPartCaesar.GetStream()))
 				{
 					writer.Write(System.IO.File.ReadAllBytes(@"../../asterix-caesar_.jpg"));
 					writer.Flush();
